@@ -194,6 +194,7 @@ namespace motionConfigToy
                 {
                     returnValue += oneLine;
                 }
+                resp.Close();
 
                  if (OnRequestRespond != null)
                 {
