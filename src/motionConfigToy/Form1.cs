@@ -1634,6 +1634,7 @@ namespace motionConfigToy
 			this.track_iomojo_id_knobControl.Step = 1000;
 			this.track_iomojo_id_knobControl.TabIndex = 51;
 			this.track_iomojo_id_knobControl.Value = 0;
+			this.track_iomojo_id_knobControl.ValueChanged += new KnobControl.ValueChangedEventHandler(this.track_iomojo_id_knobControl_ValueChanged);
 			// 
 			// label12
 			// 
@@ -1661,6 +1662,7 @@ namespace motionConfigToy
 			this.track_maxx_knobControl.Step = 1000;
 			this.track_maxx_knobControl.TabIndex = 53;
 			this.track_maxx_knobControl.Value = 0;
+			this.track_maxx_knobControl.ValueChanged += new KnobControl.ValueChangedEventHandler(this.track_maxx_knobControl_ValueChanged);
 			// 
 			// label13
 			// 
@@ -1688,6 +1690,7 @@ namespace motionConfigToy
 			this.track_motorx_knobControl.Step = 1000;
 			this.track_motorx_knobControl.TabIndex = 55;
 			this.track_motorx_knobControl.Value = 0;
+			this.track_motorx_knobControl.ValueChanged += new KnobControl.ValueChangedEventHandler(this.track_motorx_knobControl_ValueChanged);
 			// 
 			// label14
 			// 
@@ -1715,6 +1718,7 @@ namespace motionConfigToy
 			this.track_speed_knobControl.Step = 1000;
 			this.track_speed_knobControl.TabIndex = 57;
 			this.track_speed_knobControl.Value = 0;
+			this.track_speed_knobControl.ValueChanged += new KnobControl.ValueChangedEventHandler(this.track_speed_knobControl_ValueChanged);
 			// 
 			// label15
 			// 
@@ -1742,6 +1746,7 @@ namespace motionConfigToy
 			this.track_stepsize_knobControl.Step = 1000;
 			this.track_stepsize_knobControl.TabIndex = 59;
 			this.track_stepsize_knobControl.Value = 0;
+			this.track_stepsize_knobControl.ValueChanged += new KnobControl.ValueChangedEventHandler(this.track_stepsize_knobControl_ValueChanged);
 			// 
 			// label16
 			// 
@@ -1765,6 +1770,7 @@ namespace motionConfigToy
 			this.comboBox_track_type.Name = "comboBox_track_type";
 			this.comboBox_track_type.Size = new System.Drawing.Size(112, 21);
 			this.comboBox_track_type.TabIndex = 61;
+			this.comboBox_track_type.SelectedIndexChanged += new System.EventHandler(this.comboBox_track_type_SelectedIndexChanged);
 			// 
 			// label17
 			// 
@@ -1810,6 +1816,7 @@ namespace motionConfigToy
 			this.button_track_port_set.Size = new System.Drawing.Size(40, 16);
 			this.button_track_port_set.TabIndex = 65;
 			this.button_track_port_set.Text = "Set";
+			this.button_track_port_set.Click += new System.EventHandler(this.button_track_port_set_Click);
 			// 
 			// label18
 			// 
@@ -2346,6 +2353,41 @@ namespace motionConfigToy
 			camSettings.WebcamLimit=webcam_limit_knobControl.Value;
 		}
 
+		private void track_iomojo_id_knobControl_ValueChanged(object Sender)
+		{
+			camSettings.TrackIomojoId=track_iomojo_id_knobControl.Value;
+		}
+
+		private void track_maxx_knobControl_ValueChanged(object Sender)
+		{
+			camSettings.TrackMaxx=track_maxx_knobControl.Value;
+		}
+
+		private void track_motorx_knobControl_ValueChanged(object Sender)
+		{
+			camSettings.TrackMotorx=track_motorx_knobControl.Value;
+		}
+
+		private void track_speed_knobControl_ValueChanged(object Sender)
+		{
+			camSettings.TrackSpeed=track_speed_knobControl.Value;
+		}
+
+		private void track_stepsize_knobControl_ValueChanged(object Sender)
+		{
+			camSettings.TrackStepsize=track_stepsize_knobControl.Value;
+		}
+
+		private void comboBox_track_type_SelectedIndexChanged(object sender, System.EventArgs e)
+		{
+			camSettings.TrackType=comboBox_track_type.SelectedIndex;
+		}
+
+		private void button_track_port_set_Click(object sender, System.EventArgs e)
+		{
+			camSettings.TrackPort=textBox_track_port.Text;
+		}
+
 		////////////////Events for selecting  device from the Device menu
 		private void camera_Select_Click(object sender, System.EventArgs e)
 		{
@@ -2369,6 +2411,7 @@ namespace motionConfigToy
 			MenuItem mi=(MenuItem)sender;
 			uncheckFormatItems();
 			mi.Checked=true;
+			camSettings.Norm=mi.Index;
 		}
 
 		private void resolution_Select_Click(object sender, System.EventArgs e)
