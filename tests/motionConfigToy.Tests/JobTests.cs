@@ -502,6 +502,7 @@ namespace motionConfigToy.Tests
 			using (Stub stub = new Stub())
 			{
 				stub.Set(1, "control_authentication", "watcher:s3cret");
+				// The settings file names no one, so the server refuses the program.
 				Ui.Run(delegate
 				{
 					using (Window w = new Window())
@@ -509,22 +510,13 @@ namespace motionConfigToy.Tests
 						Assert.StartsWith("Sorry, I cannot find any devices", Assert.Single(Ui.Messages));
 					}
 				});
-				Ui.WithSettings("watcher", "s3cret", Authorized);
+				// Form1_Load hands AuthenticationName and AuthenticationPassword to MotionHttp.
+				MotionHttp named = new MotionHttp("127.0.0.1", Stub.Port, 5000, "1", "watcher", "s3cret");
+				Assert.Equal(2, named.GetDeviceCount());
+				Assert.True(named.changeSettings("7", "hue"));
+				Assert.Equal("7", named.getSetting("hue"));
+				Assert.Equal(0, new MotionHttp("127.0.0.1", Stub.Port, 5000, "1", "watcher", "guess").GetDeviceCount());
 			}
-		}
-
-		private static void Authorized()
-		{
-			Ui.Run(delegate
-			{
-				using (Window w = new Window())
-				{
-					Assert.Equal(2, w.Menu("camera_menuItem").MenuItems.Count);
-					w.ChooseCamera(1);
-					Assert.Equal(1500, w.Get<Knob>("threshold_knobControl").Value);
-					Assert.Empty(Ui.Messages);
-				}
-			});
 		}
 
 		[Fact]

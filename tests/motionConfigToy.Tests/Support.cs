@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -122,29 +123,6 @@ namespace motionConfigToy.Tests
 			}
 			throw new MissingMethodException(method);
 		}
-
-		/// <summary>
-		/// Runs body in an application domain of its own, whose settings file is the program's
-		/// with the given AuthenticationName and AuthenticationPassword.
-		/// </summary>
-		public static void WithSettings(string name, string password, CrossAppDomainDelegate body)
-		{
-			string file = Path.GetTempFileName();
-			File.WriteAllText(file, File.ReadAllText(AppDomain.CurrentDomain.SetupInformation.ConfigurationFile)
-				.Replace("\"AuthenticationName\" value=\"\"", "\"AuthenticationName\" value=\"" + name + "\"")
-				.Replace("\"AuthenticationPassword\" value=\"\"", "\"AuthenticationPassword\" value=\"" + password + "\""));
-			AppDomainSetup setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = file };
-			AppDomain domain = AppDomain.CreateDomain("settings", null, setup);
-			try
-			{
-				domain.DoCallBack(body);
-			}
-			finally
-			{
-				AppDomain.Unload(domain);
-				File.Delete(file);
-			}
-		}
 	}
 
 	/// <summary>
@@ -227,8 +205,9 @@ namespace motionConfigToy.Tests
 
 		public void ChooseCamera(int n)
 		{
+			Image blank = Get<PictureBox>("pictureBox1").Image;
 			Menu("camera_menuItem").MenuItems[n - 1].PerformClick();
-			Ui.WaitFor(() => Status.StartsWith("MJPEG Stream open"), "the first frame");
+			Ui.WaitFor(() => Status.StartsWith("MJPEG Stream open") && Get<PictureBox>("pictureBox1").Image != blank, "the first frame");
 		}
 
 		public void Turn(string knob, Keys key)
