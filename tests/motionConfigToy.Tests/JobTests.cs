@@ -14,6 +14,22 @@ namespace motionConfigToy.Tests
 	/// </summary>
 	public class JobTests
 	{
+		/// <summary>Runs job with Form1 loaded against a new stand-in and camera 1 chosen.</summary>
+		private static void WithCamera(Action<Stub, Window> job)
+		{
+			using (Stub stub = new Stub())
+			{
+				Ui.Run(delegate
+				{
+					using (Window w = new Window())
+					{
+						w.ChooseCamera(1);
+						job(stub, w);
+					}
+				});
+			}
+		}
+
 		private static string[] Names(MenuItem menu)
 		{
 			string[] names = new string[menu.MenuItems.Count];
@@ -110,23 +126,16 @@ namespace motionConfigToy.Tests
 				{ "low_cpu_knobControl", "low_cpu" }, { "rotate_knobControl", "rotate" },
 				{ "snapshot_interval_knobControl", "snapshot_interval" }, { "smart_mask_speed_knobControl", "smart_mask_speed" },
 				{ "webcam_limit_knobControl", "webcam_limit" } };
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
+				for (int i = 0; i < knobs.GetLength(0); i++)
 				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						for (int i = 0; i < knobs.GetLength(0); i++)
-						{
-							string before = stub.Get(1, knobs[i, 1]);
-							w.Turn(knobs[i, 0], Keys.PageUp);
-							Assert.NotEqual(before, stub.Get(1, knobs[i, 1]));
-							Assert.Equal(w.Get<Knob>(knobs[i, 0]).Value.ToString(), stub.Get(1, knobs[i, 1]));
-						}
-					}
-				});
-			}
+					string before = stub.Get(1, knobs[i, 1]);
+					w.Turn(knobs[i, 0], Keys.PageUp);
+					Assert.NotEqual(before, stub.Get(1, knobs[i, 1]));
+					Assert.Equal(w.Get<Knob>(knobs[i, 0]).Value.ToString(), stub.Get(1, knobs[i, 1]));
+				}
+			});
 		}
 
 		[Fact]
@@ -137,48 +146,34 @@ namespace motionConfigToy.Tests
 				{ "threshold_tune_checkbox", "threshold_tune" }, { "noise_tune_checkBox", "noise_tune" },
 				{ "output_all_checkBox", "output_all" }, { "output_motion_checkBox", "output_motion" },
 				{ "webcam_motion_checkBox", "webcam_motion" } };
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
+				for (int i = 0; i < boxes.GetLength(0); i++)
 				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						for (int i = 0; i < boxes.GetLength(0); i++)
-						{
-							CheckBox box = w.Get<CheckBox>(boxes[i, 0]);
-							box.Checked = !box.Checked;
-							Assert.Equal(box.Checked ? "on" : "off", stub.Get(1, boxes[i, 1]));
-						}
-						ComboBox output = w.Get<ComboBox>("comboBox_output_normal");
-						string[] words = { "on", "off", "first", "best" };
-						foreach (int index in new[] { 2, 1, 3, 0 })
-						{
-							output.SelectedIndex = index;
-							Assert.Equal(words[index], stub.Get(1, "output_normal"));
-						}
-					}
-				});
-			}
+					CheckBox box = w.Get<CheckBox>(boxes[i, 0]);
+					box.Checked = !box.Checked;
+					Assert.Equal(box.Checked ? "on" : "off", stub.Get(1, boxes[i, 1]));
+				}
+				ComboBox output = w.Get<ComboBox>("comboBox_output_normal");
+				string[] words = { "on", "off", "first", "best" };
+				foreach (int index in new[] { 2, 1, 3, 0 })
+				{
+					output.SelectedIndex = index;
+					Assert.Equal(words[index], stub.Get(1, "output_normal"));
+				}
+			});
 		}
 
 		[Fact]
 		public void J5_DespeckleIsSetWithTheButton()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						w.Get<TextBox>("despeckle_textBox").Text = "EedDlE";
-						Assert.Equal("EedDl", stub.Get(1, "despeckle"));
-						w.Get<Button>("button_DeSpeckle").PerformClick();
-						Assert.Equal("EedDlE", stub.Get(1, "despeckle"));
-					}
-				});
-			}
+				w.Get<TextBox>("despeckle_textBox").Text = "EedDlE";
+				Assert.Equal("EedDl", stub.Get(1, "despeckle"));
+				w.Get<Button>("button_DeSpeckle").PerformClick();
+				Assert.Equal("EedDlE", stub.Get(1, "despeckle"));
+			});
 		}
 
 		[Fact]
@@ -189,70 +184,49 @@ namespace motionConfigToy.Tests
 				{ "menuItem_PPM_Format", "ppm" }, { "menuItem_webcam_localhost", "webcam_localhost" },
 				{ "sql_log_image_menuItem", "sql_log_image" }, { "sql_log_snapshot_menuItem", "sql_log_snapshot" },
 				{ "sql_log_mpeg_menuItem", "sql_log_mpeg" }, { "sql_log_timelapse_menuItem", "sql_log_timelapse" } };
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
+				for (int i = 0; i < items.GetLength(0); i++)
 				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						for (int i = 0; i < items.GetLength(0); i++)
-						{
-							MenuItem item = w.Menu(items[i, 0]);
-							bool was = item.Checked;
-							item.PerformClick();
-							Assert.Equal(!was, item.Checked);
-							Assert.Equal(was ? "off" : "on", stub.Get(1, items[i, 1]));
-						}
-					}
-				});
-			}
+					MenuItem item = w.Menu(items[i, 0]);
+					bool was = item.Checked;
+					item.PerformClick();
+					Assert.Equal(!was, item.Checked);
+					Assert.Equal(was ? "off" : "on", stub.Get(1, items[i, 1]));
+				}
+			});
 		}
 
 		[Fact]
 		public void J7_ResolutionSetsWidthAndHeightAndResizesThePicture()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						w.Menu("menuItem_Resolution").MenuItems[1].PerformClick();
-						Assert.Equal("384", stub.Get(1, "width"));
-						Assert.Equal("288", stub.Get(1, "height"));
-						Assert.Equal(new Size(384, 288), w.Get<PictureBox>("pictureBox1").Size);
-						Assert.True(w.Menu("menuItem_Resolution").MenuItems[1].Checked);
-						Assert.False(w.Menu("menuItem_Resolution").MenuItems[2].Checked);
-						Ui.WaitFor(() => w.Get<PictureBox>("pictureBox1").Image.Width == 384, "a frame of the new size");
-					}
-				});
-			}
+				w.Menu("menuItem_Resolution").MenuItems[1].PerformClick();
+				Assert.Equal("384", stub.Get(1, "width"));
+				Assert.Equal("288", stub.Get(1, "height"));
+				Assert.Equal(new Size(384, 288), w.Get<PictureBox>("pictureBox1").Size);
+				Assert.True(w.Menu("menuItem_Resolution").MenuItems[1].Checked);
+				Assert.False(w.Menu("menuItem_Resolution").MenuItems[2].Checked);
+				Ui.WaitFor(() => w.Get<PictureBox>("pictureBox1").Image.Width == 384, "a frame of the new size");
+			});
 		}
 
 		[Fact]
 		public void J8_FormatSetsNormAndKeepsItsTick()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						MenuItem format = w.Menu("menuItem_Format");
-						format.MenuItems[3].PerformClick();
-						Assert.Equal("3", stub.Get(1, "norm"));
-						format.MenuItems[1].PerformClick();
-						Assert.Equal("1", stub.Get(1, "norm"));
-						// A resolution change reloads the controls from the settings.
-						w.Menu("menuItem_Resolution").MenuItems[2].PerformClick();
-						Assert.True(format.MenuItems[1].Checked);
-						Assert.False(format.MenuItems[3].Checked);
-					}
-				});
-			}
+				MenuItem format = w.Menu("menuItem_Format");
+				format.MenuItems[3].PerformClick();
+				Assert.Equal("3", stub.Get(1, "norm"));
+				format.MenuItems[1].PerformClick();
+				Assert.Equal("1", stub.Get(1, "norm"));
+				// A resolution change reloads the controls from the settings.
+				w.Menu("menuItem_Resolution").MenuItems[2].PerformClick();
+				Assert.True(format.MenuItems[1].Checked);
+				Assert.False(format.MenuItems[3].Checked);
+			});
 		}
 
 		[Fact]
@@ -262,238 +236,182 @@ namespace motionConfigToy.Tests
 				{ "track_iomojo_id_knobControl", "track_iomojo_id" }, { "track_maxx_knobControl", "track_maxx" },
 				{ "track_motorx_knobControl", "track_motorx" }, { "track_speed_knobControl", "track_speed" },
 				{ "track_stepsize_knobControl", "track_stepsize" } };
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
+				w.Get<Button>("button2").PerformClick();
+				Assert.True(w.Get<Panel>("panel1").Visible);
+				Assert.False(w.Get<Panel>("panel4").Visible);
+				for (int i = 0; i < knobs.GetLength(0); i++)
 				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						w.Get<Button>("button2").PerformClick();
-						Assert.True(w.Get<Panel>("panel1").Visible);
-						Assert.False(w.Get<Panel>("panel4").Visible);
-						for (int i = 0; i < knobs.GetLength(0); i++)
-						{
-							w.Turn(knobs[i, 0], Keys.PageUp);
-							Assert.Equal(w.Get<Knob>(knobs[i, 0]).Value.ToString(), stub.Get(1, knobs[i, 1]));
-						}
-						Assert.Equal("2000", stub.Get(1, "track_speed"));
-						w.Get<ComboBox>("comboBox_track_type").SelectedIndex = 2;
-						Assert.Equal("2", stub.Get(1, "track_type"));
-						w.Get<TextBox>("textBox_track_port").Text = "/dev/ttyS1";
-						w.Get<Button>("button_track_port_set").PerformClick();
-						Assert.Equal("/dev/ttyS1", stub.Get(1, "track_port"));
-						w.Get<Button>("button1").PerformClick();
-						Assert.True(w.Get<Panel>("panel4").Visible);
-						Assert.False(w.Get<Panel>("panel1").Visible);
-					}
-				});
-			}
+					w.Turn(knobs[i, 0], Keys.PageUp);
+					Assert.Equal(w.Get<Knob>(knobs[i, 0]).Value.ToString(), stub.Get(1, knobs[i, 1]));
+				}
+				Assert.Equal("2000", stub.Get(1, "track_speed"));
+				w.Get<ComboBox>("comboBox_track_type").SelectedIndex = 2;
+				Assert.Equal("2", stub.Get(1, "track_type"));
+				w.Get<TextBox>("textBox_track_port").Text = "/dev/ttyS1";
+				w.Get<Button>("button_track_port_set").PerformClick();
+				Assert.Equal("/dev/ttyS1", stub.Get(1, "track_port"));
+				w.Get<Button>("button1").PerformClick();
+				Assert.True(w.Get<Panel>("panel4").Visible);
+				Assert.False(w.Get<Panel>("panel1").Visible);
+			});
 		}
 
 		[Fact]
 		public void J10_TheServerWritesItsConfigurationWhenAsked()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						w.Turn("Rknob", Keys.PageUp);
-						w.Menu("menuItem11").PerformClick();
-						Assert.Contains("brightness 20\n", File.ReadAllText(Path.Combine(stub.Dir, "thread1.conf")));
-					}
-				});
-			}
+				w.Turn("Rknob", Keys.PageUp);
+				w.Menu("menuItem11").PerformClick();
+				Assert.Contains("brightness 20\n", File.ReadAllText(Path.Combine(stub.Dir, "thread1.conf")));
+			});
 		}
 
 		[Fact]
 		public void J11_SettingsSavedToDiskAreSentBackWhenLoaded()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
 				string file = Path.Combine(stub.Dir, "porch.mcf");
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						w.Turn("Rknob", Keys.PageUp);
-						w.Get<ComboBox>("comboBox_output_normal").SelectedIndex = 2;
-						Ui.FileToChoose = file;
-						w.Menu("menuItem_SaveToDisk").PerformClick();
-						Assert.True(new FileInfo(file).Length > 0);
+				w.Turn("Rknob", Keys.PageUp);
+				w.Get<ComboBox>("comboBox_output_normal").SelectedIndex = 2;
+				Ui.FileToChoose = file;
+				w.Menu("menuItem_SaveToDisk").PerformClick();
+				Assert.True(new FileInfo(file).Length > 0);
 
-						w.Turn("Rknob", Keys.PageUp);
-						w.Get<ComboBox>("comboBox_output_normal").SelectedIndex = 3;
-						Assert.Equal("40", stub.Get(1, "brightness"));
+				w.Turn("Rknob", Keys.PageUp);
+				w.Get<ComboBox>("comboBox_output_normal").SelectedIndex = 3;
+				Assert.Equal("40", stub.Get(1, "brightness"));
 
-						Ui.FileToChoose = file;
-						w.Menu("menuItem_LoadSettings").PerformClick();
-						Assert.Equal("20", stub.Get(1, "brightness"));
-						Assert.Equal("first", stub.Get(1, "output_normal"));
-						Assert.Equal(20, w.Get<Knob>("Rknob").Value);
-						Assert.Equal(2, w.Get<ComboBox>("comboBox_output_normal").SelectedIndex);
-					}
-				});
-			}
+				Ui.FileToChoose = file;
+				w.Menu("menuItem_LoadSettings").PerformClick();
+				Assert.Equal("20", stub.Get(1, "brightness"));
+				Assert.Equal("first", stub.Get(1, "output_normal"));
+				Assert.Equal(20, w.Get<Knob>("Rknob").Value);
+				Assert.Equal(2, w.Get<ComboBox>("comboBox_output_normal").SelectedIndex);
+			});
 		}
 
 		[Fact]
 		public void J12_SnapshotAndMovieReachTheServer()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						w.Menu("menuItem_TakeSnapShot").PerformClick();
-						string snapshot = Assert.Single(Directory.GetFiles(stub.Dir, "*-snapshot.jpg"));
-						using (Bitmap b = new Bitmap(snapshot)) Assert.Equal(320, b.Width);
+				w.Menu("menuItem_TakeSnapShot").PerformClick();
+				string snapshot = Assert.Single(Directory.GetFiles(stub.Dir, "*-snapshot.jpg"));
+				using (Bitmap b = new Bitmap(snapshot)) Assert.Equal(320, b.Width);
 
-						ListBox messages = (ListBox) w.Get<Form>("debug").Controls[0];
-						w.Menu("menuItem_MakeMovie").PerformClick();
-						Assert.EndsWith(">>> http://127.0.0.1:8081/1/action/makemovie", (string) messages.Items[messages.Items.Count - 2]);
-						Assert.Contains("Done", (string) messages.Items[messages.Items.Count - 1]);
-					}
-				});
-			}
+				ListBox messages = (ListBox) w.Get<Form>("debug").Controls[0];
+				w.Menu("menuItem_MakeMovie").PerformClick();
+				Assert.EndsWith(">>> http://127.0.0.1:8081/1/action/makemovie", (string) messages.Items[messages.Items.Count - 2]);
+				Assert.Contains("Done", (string) messages.Items[messages.Items.Count - 1]);
+			});
 		}
 
 		[Fact]
 		public void J13_RestartWaitsForTheServerAndEnablesTheCameraMenu()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						w.Menu("menuItem13").PerformClick();
-						Assert.Equal("Motion is ready", w.Status);
-						Assert.True(w.Menu("camera_menuItem").Enabled);
-						Assert.False(w.Menu("camera_menuItem").MenuItems[0].Checked);
-						Assert.False(w.Menu("menuItemStopStream").Enabled);
-						Assert.False(w.Get<Panel>("panel4").Enabled);
+				w.Menu("menuItem13").PerformClick();
+				Assert.Equal("Motion is ready", w.Status);
+				Assert.True(w.Menu("camera_menuItem").Enabled);
+				Assert.False(w.Menu("camera_menuItem").MenuItems[0].Checked);
+				Assert.False(w.Menu("menuItemStopStream").Enabled);
+				Assert.False(w.Get<Panel>("panel4").Enabled);
 
-						w.ChooseCamera(1);
-						stub.Stop();
-						w.Menu("menuItem13").PerformClick();
-						Assert.Equal("I could not reconnect to the motion server so I am giving UP", Assert.Single(Ui.Messages));
-						Assert.False(w.Menu("camera_menuItem").Enabled);
-					}
-				});
-			}
+				w.ChooseCamera(1);
+				stub.Stop();
+				w.Menu("menuItem13").PerformClick();
+				Assert.Equal("I could not reconnect to the motion server so I am giving UP", Assert.Single(Ui.Messages));
+				Assert.False(w.Menu("camera_menuItem").Enabled);
+			});
 		}
 
 		[Fact]
 		public void J14_StopClosesTheStream()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						w.Menu("menuItemStopStream").PerformClick();
-						Assert.Equal("Stream Closed", w.Status);
-						Assert.False(w.Menu("menuItemStopStream").Enabled);
-						Assert.False((bool) Ui.Field(w.Form, "capturing"));
-					}
-				});
-			}
+				w.Menu("menuItemStopStream").PerformClick();
+				Assert.Equal("Stream Closed", w.Status);
+				Assert.False(w.Menu("menuItemStopStream").Enabled);
+				Assert.False((bool) Ui.Field(w.Form, "capturing"));
+			});
 		}
 
 		[Fact]
 		public void J15_MaskIsPaintedOnThePictureClearedAndSavedAsPgm()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
 				string file = Path.Combine(stub.Dir, "mask.pgm");
-				Ui.Run(delegate
+				PictureBox picture = w.Get<PictureBox>("pictureBox1");
+				Action<MouseButtons, int, int> paint = delegate(MouseButtons button, int x, int y)
 				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						PictureBox picture = w.Get<PictureBox>("pictureBox1");
-						Action<MouseButtons, int, int> paint = delegate(MouseButtons button, int x, int y)
-						{
-							MouseEventArgs e = new MouseEventArgs(button, 1, x, y, 0);
-							Ui.Call(w.Form, "pictureBox1_MouseDown", picture, e);
-							Ui.Call(w.Form, "pictureBox1_MouseUp", picture, e);
-						};
-						paint(MouseButtons.Left, 57, 43);
-						Assert.True(w.Menu("menuItem_MaskSave").Enabled);
-						paint(MouseButtons.Right, 52, 48);
-						Assert.False(w.Menu("menuItem_MaskSave").Enabled);
-						paint(MouseButtons.Left, 57, 43);
-						paint(MouseButtons.Left, 203, 101);
+					MouseEventArgs e = new MouseEventArgs(button, 1, x, y, 0);
+					Ui.Call(w.Form, "pictureBox1_MouseDown", picture, e);
+					Ui.Call(w.Form, "pictureBox1_MouseUp", picture, e);
+				};
+				paint(MouseButtons.Left, 57, 43);
+				Assert.True(w.Menu("menuItem_MaskSave").Enabled);
+				paint(MouseButtons.Right, 52, 48);
+				Assert.False(w.Menu("menuItem_MaskSave").Enabled);
+				paint(MouseButtons.Left, 57, 43);
+				paint(MouseButtons.Left, 203, 101);
 
-						Image shown = picture.Image;
-						Ui.WaitFor(() => picture.Image != shown, "the next frame");
-						Assert.Equal(Color.Black.ToArgb(), ((Bitmap) picture.Image).GetPixel(55, 45).ToArgb());
+				Image shown = picture.Image;
+				Ui.WaitFor(() => picture.Image != shown, "the next frame");
+				Assert.Equal(Color.Black.ToArgb(), ((Bitmap) picture.Image).GetPixel(55, 45).ToArgb());
 
-						Ui.FileToChoose = file;
-						w.Menu("menuItem_MaskSave").PerformClick();
-						byte[] pgm = File.ReadAllBytes(file);
-						byte[] header = System.Text.Encoding.ASCII.GetBytes("P5\n320 240\n255\n");
-						Assert.Equal(header, new ArraySegment<byte>(pgm, 0, header.Length));
-						Assert.Equal(header.Length + 320 * 240, pgm.Length);
-						Func<int, int, byte> at = (x, y) => pgm[header.Length + y * 320 + x];
-						Assert.Equal(0, at(55, 45));
-						Assert.Equal(0, at(205, 105));
-						Assert.Equal(255, at(0, 0));
-						Assert.Equal(255, at(300, 200));
+				Ui.FileToChoose = file;
+				w.Menu("menuItem_MaskSave").PerformClick();
+				byte[] pgm = File.ReadAllBytes(file);
+				byte[] header = System.Text.Encoding.ASCII.GetBytes("P5\n320 240\n255\n");
+				Assert.Equal(header, new ArraySegment<byte>(pgm, 0, header.Length));
+				Assert.Equal(header.Length + 320 * 240, pgm.Length);
+				Func<int, int, byte> at = (x, y) => pgm[header.Length + y * 320 + x];
+				Assert.Equal(0, at(55, 45));
+				Assert.Equal(0, at(205, 105));
+				Assert.Equal(255, at(0, 0));
+				Assert.Equal(255, at(300, 200));
 
-						w.Menu("menuItem_MaskClear").PerformClick();
-						Assert.False(w.Menu("menuItem_MaskSave").Enabled);
-						shown = picture.Image;
-						Ui.WaitFor(() => picture.Image != shown, "the next frame");
-						Assert.NotEqual(Color.Black.ToArgb(), ((Bitmap) picture.Image).GetPixel(55, 45).ToArgb());
-					}
-				});
-			}
+				w.Menu("menuItem_MaskClear").PerformClick();
+				Assert.False(w.Menu("menuItem_MaskSave").Enabled);
+				shown = picture.Image;
+				Ui.WaitFor(() => picture.Image != shown, "the next frame");
+				Assert.NotEqual(Color.Black.ToArgb(), ((Bitmap) picture.Image).GetPixel(55, 45).ToArgb());
+			});
 		}
 
 		[Fact]
 		public void J16_MessagesWindowListsRequestsRepliesAndErrors()
 		{
-			using (Stub stub = new Stub())
+			WithCamera(delegate(Stub stub, Window w)
 			{
-				Ui.Run(delegate
-				{
-					using (Window w = new Window())
-					{
-						w.ChooseCamera(1);
-						MenuItem show = w.Menu("menuItem_ShowDebug");
-						show.PerformClick();
-						Form debug = w.Get<Form>("debug");
-						Assert.True(debug.Visible);
-						Assert.Equal("Hide Messages", show.Text);
+				MenuItem show = w.Menu("menuItem_ShowDebug");
+				show.PerformClick();
+				Form debug = w.Get<Form>("debug");
+				Assert.True(debug.Visible);
+				Assert.Equal("Hide Messages", show.Text);
 
-						w.Menu("menuItemStopStream").PerformClick();
-						stub.Stop();
-						w.Turn("Rknob", Keys.PageUp);
-						ListBox messages = (ListBox) debug.Controls[0];
-						string all = "";
-						foreach (object item in messages.Items) all += item + "\n";
-						Assert.Contains(" >>> http://127.0.0.1:8081/1/config/get?query=brightness\n", all);
-						Assert.Contains(" <<< <html><body>brightness = 0<br></body></html>\n", all);
-						Assert.Contains(" >>> http://127.0.0.1:8081/1/config/set?brightness=20\n", all);
-						Assert.Contains(" !!! ", (string) messages.Items[messages.Items.Count - 1]);
+				w.Menu("menuItemStopStream").PerformClick();
+				stub.Stop();
+				w.Turn("Rknob", Keys.PageUp);
+				ListBox messages = (ListBox) debug.Controls[0];
+				string all = "";
+				foreach (object item in messages.Items) all += item + "\n";
+				Assert.Contains(" >>> http://127.0.0.1:8081/1/config/get?query=brightness\n", all);
+				Assert.Contains(" <<< <html><body>brightness = 0<br></body></html>\n", all);
+				Assert.Contains(" >>> http://127.0.0.1:8081/1/config/set?brightness=20\n", all);
+				Assert.Contains(" !!! ", (string) messages.Items[messages.Items.Count - 1]);
 
-						show.PerformClick();
-						Assert.False(debug.Visible);
-						Assert.Equal("Show Messages", show.Text);
-					}
-				});
-			}
+				show.PerformClick();
+				Assert.False(debug.Visible);
+				Assert.Equal("Show Messages", show.Text);
+			});
 		}
 
 		[Fact]
