@@ -2394,8 +2394,8 @@ namespace motionConfigToy
 			MenuItem mi=(MenuItem)sender;
 			uncheckCameraItems();
 			mi.Checked=true;
-			httpControl.camera=mi.Text.Substring(6,1);
-			camSettings.http.camera=mi.Text.Substring(6,1);
+			httpControl.camera=mi.Text.Substring(6);
+			camSettings.http.camera=mi.Text.Substring(6);
 			CaptureStop();
 			setCurrentCameraSettings();
 			ImageCapture();
