@@ -73,20 +73,20 @@ namespace motionConfigToy.Tests
 		[Fact]
 		public void J2_ChoosingACameraLoadsItsOptionsAndShowsItsPicture()
 		{
-			using (Stub stub = new Stub())
+			using (Stub stub = new Stub(10))
 			{
-				stub.Set(2, "brightness", "77");
-				stub.Set(2, "output_normal", "best");
-				stub.Set(2, "despeckle", "EedD");
-				stub.Set(2, "text_left", "Porch");
-				stub.Set(2, "sql_log_mpeg", "on");
-				stub.Set(2, "norm", "2");
-				stub.Set(2, "track_type", "3");
+				stub.Set(10, "brightness", "77");
+				stub.Set(10, "output_normal", "best");
+				stub.Set(10, "despeckle", "EedD");
+				stub.Set(10, "text_left", "Porch");
+				stub.Set(10, "sql_log_mpeg", "on");
+				stub.Set(10, "norm", "2");
+				stub.Set(10, "track_type", "3");
 				Ui.Run(delegate
 				{
 					using (Window w = new Window())
 					{
-						w.ChooseCamera(2);
+						w.ChooseCamera(10);
 						Assert.Equal(77, w.Get<Knob>("Rknob").Value);
 						Assert.Equal(1500, w.Get<Knob>("threshold_knobControl").Value);
 						Assert.True(w.Get<CheckBox>("noise_tune_checkBox").Checked);
@@ -97,7 +97,7 @@ namespace motionConfigToy.Tests
 						Assert.True(w.Menu("sql_log_mpeg_menuItem").Checked);
 						Assert.True(w.Menu("menuItem_Format").MenuItems[2].Checked);
 						Assert.True(w.Menu("menuItem_Resolution").MenuItems[2].Checked);
-						Assert.Equal("(2) /dev/video0 320x240 Porch %Y-%m-%d\\n%T", w.Form.Text);
+						Assert.Equal("(10) /dev/video0 320x240 Porch %Y-%m-%d\\n%T", w.Form.Text);
 						Assert.True(w.Get<Panel>("panel4").Enabled && w.Menu("menuItem_Resolution").Enabled);
 						Assert.Contains("Frames RX:", w.Status);
 						Bitmap frame = (Bitmap) w.Get<PictureBox>("pictureBox1").Image;
@@ -105,7 +105,7 @@ namespace motionConfigToy.Tests
 						Assert.NotEqual(Color.White.ToArgb(), frame.GetPixel(160, 10).ToArgb());
 						Assert.Empty(Ui.Messages);
 						// Choosing the camera sends nothing back to the server.
-						Assert.Equal("77", stub.Get(2, "brightness"));
+						Assert.Equal("77", stub.Get(10, "brightness"));
 					}
 				});
 			}
