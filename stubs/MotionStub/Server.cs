@@ -16,7 +16,6 @@ namespace MotionStub
 	public class Server
 	{
 		private readonly int controlPort;
-		private readonly string dir;
 		private readonly List<Camera> cameras = new List<Camera>();
 		private HttpListener listener;
 
@@ -24,7 +23,6 @@ namespace MotionStub
 		public Server(int controlPort, int cameraCount, string dir)
 		{
 			this.controlPort = controlPort;
-			this.dir = dir;
 			for (int i = 1; i <= cameraCount; i++)
 			{
 				cameras.Add(new Camera(i, dir, controlPort));
