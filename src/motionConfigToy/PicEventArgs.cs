@@ -44,6 +44,7 @@ namespace motionConfigToy
 
         public long errorcount{
             get { return this.ecount; }
+            set { this.ecount = value; }
         }
 
         public bool firstframe {

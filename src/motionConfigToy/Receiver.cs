@@ -88,6 +88,10 @@ namespace motionConfigToy
             }
             catch (Exception e)
             {
+                if (socketListener != null)
+                {
+                    socketListener.Close();
+                }
                 if (OnCaptureEnd != null)
                 {
                     // eventid 9 marks a failed connect. eventid 1 marks a close or a stream error.
@@ -151,9 +155,22 @@ namespace motionConfigToy
                 read = socketListener.EndReceive(asyn);
                 _bytesRX = _bytesRX + Convert.ToUInt64(read);
 
+                // Zero bytes means the server closed the stream: the capture ends and no read is queued.
+                if (read == 0)
+                {
+                    if (!_isClosing)
+                    {
+                        if (OnCaptureEnd != null)
+                        {
+                            OnCaptureEnd(new PicEventArgs(1, tempbmp, "Closed by the server", "Exit loop"));
+                        }
+                    }
+                    return;
+                }
+
                 // Once the accumulated data nears the buffer size without a boundary being found,
                 // it is thrown away and collection restarts at the start of the buffer.
-                if (bufferOffset > MAX_BUFFER_SIZE - 1000)
+                if (bufferOffset > MAX_BUFFER_SIZE - READ_BUFFER_SIZE)
                 {
                     System.Console.WriteLine("Buffer OverFlow resetting");
                     bufferOffset = 0;
@@ -212,15 +229,15 @@ namespace motionConfigToy
                         try
                         {
                             stream =  new MemoryStream(jpegData, 0, jpegData.Length, true);
+                            // The bitmap reads from the stream for its whole life, so it stays open.
                             tempbmp = new Bitmap(stream);
-                            stream.Close();
                         }
                         catch (Exception picError1)
                         {
+                            picError = true;
+                            errorCount+=1;
                             if (OnPicError != null)
                             {
-                                picError = true;
-                                errorCount+=1;
                                 OnPicError(new PicEventArgs(1, tempbmp, picError1.Message, "Invalid Bitmap"));
                             }
 
@@ -233,6 +250,7 @@ namespace motionConfigToy
                                 mea.framesize = jpegData.Length;
                                 mea.firstframe = _isFirstFrame;
                                 mea.FrameCount = frameCount;
+                                mea.errorcount = errorCount;
                                 mea.TotalBytes = _bytesRX;
                                 // Uses whole seconds with integer division. For example, 45 frames
                                 // in 10.9 s gives 45 / 10 = 4. Fps stays 0 during the first
