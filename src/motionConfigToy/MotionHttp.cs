@@ -122,8 +122,8 @@ namespace motionConfigToy
 
         public bool changeSettings(string theValue, string theSetting)
         {
-            // Name and value are put into the query string without URL encoding.
-            string theGet = "http://" + host + ":" + port + "/" + camera + "/config/set?" + theSetting + "=" + theValue;
+            // The value is URL encoded, so '&', '#', '%' and spaces reach the server as typed.
+            string theGet = "http://" + host + ":" + port + "/" + camera + "/config/set?" + theSetting + "=" + Uri.EscapeDataString(theValue);
             string theData;
             bool returnValue = false;
 
@@ -185,16 +185,16 @@ namespace motionConfigToy
                     req.Headers.Add("Authorization", "Basic " + authInfoBase64);
                 }
 
-                WebResponse resp = req.GetResponse();
-                StreamReader sr = new StreamReader(resp.GetResponseStream());
-
-                // Lines are joined with no separator, so the reply becomes one string.
-                // extractSetting relies on finding the name and the following '<' within it.
-                while ((oneLine = sr.ReadLine()) != null)
+                using (WebResponse resp = req.GetResponse())
+                using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
                 {
-                    returnValue += oneLine;
+                    // Lines are joined with no separator, so the reply becomes one string.
+                    // extractSetting relies on finding the name and the following '<' within it.
+                    while ((oneLine = sr.ReadLine()) != null)
+                    {
+                        returnValue += oneLine;
+                    }
                 }
-                resp.Close();
 
                  if (OnRequestRespond != null)
                 {
