@@ -71,6 +71,8 @@ namespace KnobControl
 				g.DrawArc(l,R,-45,180);
 				g.DrawArc(d,R,135,180);
 			}
+			d.Dispose();
+			l.Dispose();
 		}
 	}
 }

@@ -1880,7 +1880,6 @@ namespace motionConfigToy
 				camSettings.UpdateMotionOnValueChange=false;
 				camSettings.LoadSettings();
 				setControls();
-				camSettings.UpdateMotionOnValueChange=true;
 				rs=true;
 			}
 			catch (Exception e)
@@ -1889,6 +1888,7 @@ namespace motionConfigToy
 				MessageBox.Show("There was an error loading the device " + httpControl.camera + 
 					" settings. \nMaybe the device does not exist or Motion is not listening at http://" + httpControl.host + ":" + httpControl.port);
 			}
+			camSettings.UpdateMotionOnValueChange=true;
 			inLoadSettings=false;
 			return rs;
 		}
@@ -2175,8 +2175,9 @@ namespace motionConfigToy
 					test.OnPicRcvd += new Receiver.PicHandler(test_OnPicRcvd);
 					test.OnPicError += new Receiver.PicHandler(test_OnPicError);
 					test.OnCaptureEnd += new Receiver.PicHandler(test_OnCaptureEnd);
-					test.Connect(); 
+					// Set before Connect, whose failed connect clears it again.
 					capturing=true;
+					test.Connect(); 
 					menuItemStopStream.Enabled=true;
 				}
 			}
@@ -2574,10 +2575,11 @@ namespace motionConfigToy
 			dr=d.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				Stream str=File.OpenWrite(d.FileName);
-				BinaryFormatter bf=new BinaryFormatter();
-				bf.Serialize(str, camSettings);
-				str.Close();
+				using (Stream str=File.Create(d.FileName))
+				{
+					BinaryFormatter bf=new BinaryFormatter();
+					bf.Serialize(str, camSettings);
+				}
 			}
 		}
 
@@ -2593,13 +2595,30 @@ namespace motionConfigToy
 			dr=d.ShowDialog();
 			if (dr==DialogResult.OK)
 			{
-				FileStream str=new FileStream(d.FileName, FileMode.Open);
-				BinaryFormatter bf=new BinaryFormatter();
-				camSettings=(MotionCameraSettings)bf.Deserialize(str);
-				str.Close();
+				using (FileStream str=new FileStream(d.FileName, FileMode.Open))
+				{
+					BinaryFormatter bf=new BinaryFormatter();
+					bf.Binder=new SettingsBinder();
+					camSettings=(MotionCameraSettings)bf.Deserialize(str);
+				}
 				camSettings.http=httpControl;
 				camSettings.SendAllSettings();
 				setControls();
+			}
+		}
+
+		/// <summary>
+		/// Lets a settings file hold a MotionCameraSettings and no other type.
+		/// </summary>
+		private class SettingsBinder: System.Runtime.Serialization.SerializationBinder
+		{
+			public override Type BindToType(string assemblyName, string typeName)
+			{
+				if (typeName!=typeof(MotionCameraSettings).FullName)
+				{
+					throw new System.Runtime.Serialization.SerializationException("Not a Motion Config file: " + typeName);
+				}
+				return typeof(MotionCameraSettings);
 			}
 		}
 
@@ -2782,10 +2801,10 @@ namespace motionConfigToy
 			dr=d.ShowDialog();
 			if (dr==DialogResult.OK && d.FileName.Length > 0)
 			{
-				System.Drawing.Bitmap b=new System.Drawing.Bitmap(320,240,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+				System.Drawing.Bitmap b=new System.Drawing.Bitmap(camSettings.Width,camSettings.Height,System.Drawing.Imaging.PixelFormat.Format24bppRgb);
 				DrawMask(b,true);
 
-				Stream filestr=File.OpenWrite(d.FileName);
+				Stream filestr=File.Create(d.FileName);
 				int byteValue;
 				//PGM Header
 				byteValue=System.Convert.ToByte('P');
@@ -2794,20 +2813,11 @@ namespace motionConfigToy
 				filestr.WriteByte((byte)byteValue);
 				byteValue=System.Convert.ToByte(0x0a);
 				filestr.WriteByte((byte)byteValue);
-				byteValue=System.Convert.ToByte('3');
-				filestr.WriteByte((byte)byteValue);
-				byteValue=System.Convert.ToByte('2');
-				filestr.WriteByte((byte)byteValue);
-				byteValue=System.Convert.ToByte('0');
-				filestr.WriteByte((byte)byteValue);
-				byteValue=System.Convert.ToByte(' ');
-				filestr.WriteByte((byte)byteValue);
-				byteValue=System.Convert.ToByte('2');
-				filestr.WriteByte((byte)byteValue);
-				byteValue=System.Convert.ToByte('4');
-				filestr.WriteByte((byte)byteValue);
-				byteValue=System.Convert.ToByte('0');
-				filestr.WriteByte((byte)byteValue);
+				foreach (char c in b.Width + " " + b.Height)
+				{
+					byteValue=System.Convert.ToByte(c);
+					filestr.WriteByte((byte)byteValue);
+				}
 				byteValue=System.Convert.ToByte(0x0a);
 				filestr.WriteByte((byte)byteValue);
 				byteValue=System.Convert.ToByte('2');
@@ -2844,11 +2854,15 @@ namespace motionConfigToy
 							g.Clear(Color.White);
 						}
 						System.Drawing.SolidBrush sb=new System.Drawing.SolidBrush(System.Drawing.Color.Black);
+						System.Drawing.Pen pen=new System.Drawing.Pen(sb,penSize);
 			
 						for (int i=0; i<coord.Count; i++)
 						{
-							g.DrawRectangle(new System.Drawing.Pen(sb,penSize),((Point)coord[i]).X,((Point)coord[i]).Y,penSize,penSize);
+							g.DrawRectangle(pen,((Point)coord[i]).X,((Point)coord[i]).Y,penSize,penSize);
 						}
+						pen.Dispose();
+						sb.Dispose();
+						g.Dispose();
 					}
 					catch (Exception err)
 					{

@@ -1009,8 +1009,8 @@ namespace motionConfigToy
       /// </summary>
       public void LoadSettings()
       {
-         // The current field value passed to getOption is not used as a fallback. A missing option
-         // or a failed request leaves false, 0 or "" here, not the previous value.
+         // A missing option or a failed request leaves false or "" here, and keeps the previous
+         // value of a number.
          output_normal = getOption(output_normal, "output_normal");
          output_all = getOption(output_all, "output_all");
          output_motion = getOption(output_motion, "output_motion");
@@ -1033,8 +1033,8 @@ namespace motionConfigToy
          sql_log_snapshot = getOption(sql_log_snapshot, "sql_log_snapshot");
          sql_log_mpeg = getOption(sql_log_mpeg, "sql_log_mpeg");
          sql_log_timelapse = getOption(sql_log_timelapse, "sql_log_timelapse");
-         // A non-numeric or empty reply makes Convert.ToInt32 throw inside getOption, which turns
-         // into 0. For example, if "width" cannot be read, width becomes 0, not 320.
+         // A non-numeric or empty reply makes Convert.ToInt32 throw inside getOption, which keeps
+         // the field as it was. For example, if "width" cannot be read, width stays 320.
          input = getOption(input, "input");
          norm = getOption(norm, "norm");
          frequency = getOption(frequency, "frequency");
@@ -1183,8 +1183,8 @@ namespace motionConfigToy
       }
     
       /// <summary>
-      /// Passed through unchanged. changeSettings adds the text to the URL without escaping, so
-      /// spaces, '&amp;', '%' or '#' in the value reach the server as typed.
+      /// Passed through unchanged. changeSettings URL encodes the text, so spaces, '&amp;', '%' or
+      /// '#' in the value reach the server as typed.
       /// </summary>
       private void setOption(string theValue, string theSetting)
       {
@@ -1195,8 +1195,9 @@ namespace motionConfigToy
       }
 
       /// <summary>
-      /// Any exception while reading or parsing is swallowed, and the result falls back to false, 0
-      /// or "" in the three overloads. The theValue argument is never read.
+      /// Any exception while reading or parsing is swallowed, and the result falls back to false or
+      /// "" in the bool and string overloads, and to theValue, the field's current value, in the
+      /// int overload.
       /// </summary>
       private bool getOption(bool theValue,string theSetting)
       {
@@ -1215,11 +1216,11 @@ namespace motionConfigToy
 
       private int getOption(int theValue, string theSetting)
       {
-          int returnValue = 0;
+          int returnValue = theValue;
           try
           {
               // getSetting returns "" when the option is absent or the request fails.
-              // Convert.ToInt32("") throws FormatException, which the catch below turns into 0.
+              // Convert.ToInt32("") throws FormatException, and the catch below keeps theValue.
               returnValue = Convert.ToInt32(http.getSetting(theSetting));
           }
           catch (Exception)

@@ -106,6 +106,12 @@ namespace motionConfigToy.Tests
 						Assert.Empty(Ui.Messages);
 						// Choosing the camera sends nothing back to the server.
 						Assert.Equal("77", stub.Get(10, "brightness"));
+
+						// A camera whose stream can't be reached, then another one.
+						stub.Set(9, "webcam_port", "1");
+						w.Menu("camera_menuItem").MenuItems[8].PerformClick();
+						Assert.StartsWith("Stream Terminated", w.Status);
+						w.ChooseCamera(10);
 					}
 				});
 			}
@@ -249,9 +255,9 @@ namespace motionConfigToy.Tests
 				Assert.Equal("2000", stub.Get(1, "track_speed"));
 				w.Get<ComboBox>("comboBox_track_type").SelectedIndex = 2;
 				Assert.Equal("2", stub.Get(1, "track_type"));
-				w.Get<TextBox>("textBox_track_port").Text = "/dev/ttyS1";
+				w.Get<TextBox>("textBox_track_port").Text = "/dev/ttyS1 #2";
 				w.Get<Button>("button_track_port_set").PerformClick();
-				Assert.Equal("/dev/ttyS1", stub.Get(1, "track_port"));
+				Assert.Equal("/dev/ttyS1 #2", stub.Get(1, "track_port"));
 				w.Get<Button>("button1").PerformClick();
 				Assert.True(w.Get<Panel>("panel4").Visible);
 				Assert.False(w.Get<Panel>("panel1").Visible);
@@ -339,6 +345,12 @@ namespace motionConfigToy.Tests
 				Assert.Equal("Stream Closed", w.Status);
 				Assert.False(w.Menu("menuItemStopStream").Enabled);
 				Assert.False((bool) Ui.Field(w.Form, "capturing"));
+
+				// The server ending the stream closes it too.
+				w.ChooseCamera(1);
+				stub.Stop();
+				Ui.WaitFor(() => !(bool) Ui.Field(w.Form, "capturing"), "the stream to close");
+				Assert.Equal("Stream Closed", w.Status);
 			});
 		}
 
@@ -383,6 +395,18 @@ namespace motionConfigToy.Tests
 				shown = picture.Image;
 				Ui.WaitFor(() => picture.Image != shown, "the next frame");
 				Assert.NotEqual(Color.Black.ToArgb(), ((Bitmap) picture.Image).GetPixel(55, 45).ToArgb());
+
+				// At 640x480 the mask has the camera's size.
+				w.Menu("menuItem_Resolution").MenuItems[0].PerformClick();
+				paint(MouseButtons.Left, 603, 405);
+				file = Path.Combine(stub.Dir, "mask640.pgm");
+				Ui.FileToChoose = file;
+				w.Menu("menuItem_MaskSave").PerformClick();
+				pgm = File.ReadAllBytes(file);
+				header = System.Text.Encoding.ASCII.GetBytes("P5\n640 480\n255\n");
+				Assert.Equal(header, new ArraySegment<byte>(pgm, 0, header.Length));
+				Assert.Equal(header.Length + 640 * 480, pgm.Length);
+				Assert.Equal(0, pgm[header.Length + 405 * 640 + 605]);
 			});
 		}
 

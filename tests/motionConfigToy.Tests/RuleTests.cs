@@ -137,21 +137,22 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void LoadSettingsFallsBackToFalseZeroOrEmpty()
+		public void LoadSettingsKeepsTheNumberItCannotReadAndFallsBackToFalseOrEmpty()
 		{
 			using (Stub stub = new Stub())
 			{
 				stub.Set(1, "width", "wide");
+				stub.Set(1, "height", "480");
 				MotionCameraSettings settings = new MotionCameraSettings(Http(Stub.Port));
 				settings.LoadSettings();
-				Assert.Equal(0, settings.Width);
-				Assert.Equal(240, settings.Height);
+				Assert.Equal(320, settings.Width);
+				Assert.Equal(480, settings.Height);
 				Assert.True(settings.NoiseTune);
 				Assert.Equal("CAMERA", settings.TextLeft);
 			}
 			MotionCameraSettings none = new MotionCameraSettings(Http(ClosedPort()));
 			none.LoadSettings();
-			Assert.Equal(0, none.Height);
+			Assert.Equal(240, none.Height);
 			Assert.False(none.Locate);
 			Assert.Equal("", none.TextLeft);
 			Assert.Equal("", none.OutputNormal);
