@@ -145,7 +145,8 @@ namespace motionConfigToy
 
         /// <summary>
         /// Runs on a thread-pool thread, so every event raised here arrives off the UI thread. Each
-        /// call handles one read and then queues the next read, or closes.
+        /// call handles one read and then queues the next read, or closes, or ends the capture when
+        /// the server has closed the stream.
         /// </summary>
         public void OnDataReceived(IAsyncResult asyn)
         {
