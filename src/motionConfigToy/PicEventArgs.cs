@@ -23,9 +23,6 @@ namespace motionConfigToy
         { 
             this.pic = pic;
             this.message = message;
-            ecount = ecount;
-            fcount = fcount;
-            fframe = fframe;
             einfo = errorinfo;
             etype = eventtype;
         }
