@@ -2716,24 +2716,16 @@ namespace motionConfigToy
 			{
 				int x=e.X;
 				int y=e.Y;
-				int xmax=pictureBox1.Width/penSize;
-				int ymax=pictureBox1.Height/penSize;
-				x=x-System.Convert.ToInt32(x%penSize);
-				y=y-System.Convert.ToInt32(y%penSize);
+				x=x-x%penSize;
+				y=y-y%penSize;
 
 				if (e.Button==MouseButtons.Left)
 				{
 					bool exists=false;
-					int dx=0;
-					int dy=0;
 					for (int i=0; i<coord.Count;i++)
 					{
 						int px=((System.Drawing.Point)coord[i]).X;
 						int py=((System.Drawing.Point)coord[i]).Y;
-						dx=x-px;
-						if (dx<0) dx*=-1;
-						dy=y-py;
-						if (dy<0) dy*=-1;
 						if (x==px && y==py)
 						{
 							exists=true;
