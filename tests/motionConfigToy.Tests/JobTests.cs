@@ -38,7 +38,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J1_LoadListsTheServersCamerasAndFillsTheMenus()
+		public void LoadListsTheServersCamerasAndFillsTheMenus()
 		{
 			using (new Stub(3))
 			{
@@ -58,7 +58,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J1_WithoutAServerItSaysSoAndDisablesTheCameraMenu()
+		public void WithoutAServerItSaysSoAndDisablesTheCameraMenu()
 		{
 			Ui.Run(delegate
 			{
@@ -71,7 +71,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J2_ChoosingACameraLoadsItsOptionsAndShowsItsPicture()
+		public void ChoosingACameraLoadsItsOptionsAndShowsItsPicture()
 		{
 			using (Stub stub = new Stub(10))
 			{
@@ -118,7 +118,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J3_TurningAKnobSetsItsOption()
+		public void TurningAKnobSetsItsOption()
 		{
 			string[,] knobs = {
 				{ "Rknob", "brightness" }, { "GKnob", "contrast" }, { "Bknob", "saturation" }, { "knobControl4", "hue" },
@@ -145,7 +145,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J4_CheckBoxesAndOutputSetTheirOptions()
+		public void CheckBoxesAndOutputSetTheirOptions()
 		{
 			string[,] boxes = {
 				{ "checkBox1", "auto_brightness" }, { "checkBox2", "night_compensate" },
@@ -171,7 +171,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J5_DespeckleIsSetWithTheButton()
+		public void DespeckleIsSetWithTheButton()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -183,7 +183,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J6_OtherAndSqlLogMenuTogglesSetTheirOptions()
+		public void OtherAndSqlLogMenuTogglesSetTheirOptions()
 		{
 			string[,] items = {
 				{ "menuItem_Quiet", "quiet" }, { "menuItem_Text_Changes", "text_changes" }, { "menuItem_Locate", "locate" },
@@ -204,7 +204,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J7_ResolutionSetsWidthAndHeightAndResizesThePicture()
+		public void ResolutionSetsWidthAndHeightAndResizesThePicture()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -219,7 +219,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J8_FormatSetsNormAndKeepsItsTick()
+		public void FormatSetsNormAndKeepsItsTick()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -236,7 +236,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J9_TrackingPanelSetsTheTrackOptions()
+		public void TrackingPanelSetsTheTrackOptions()
 		{
 			string[,] knobs = {
 				{ "track_iomojo_id_knobControl", "track_iomojo_id" }, { "track_maxx_knobControl", "track_maxx" },
@@ -265,7 +265,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J10_TheServerWritesItsConfigurationWhenAsked()
+		public void TheServerWritesItsConfigurationWhenAsked()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -276,7 +276,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J11_SettingsSavedToDiskAreSentBackWhenLoaded()
+		public void SettingsSavedToDiskAreSentBackWhenLoaded()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -301,7 +301,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J12_SnapshotAndMovieReachTheServer()
+		public void SnapshotAndMovieReachTheServer()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -317,7 +317,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J13_RestartWaitsForTheServerAndEnablesTheCameraMenu()
+		public void RestartWaitsForTheServerAndEnablesTheCameraMenu()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -337,7 +337,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J14_StopClosesTheStream()
+		public void StopClosesTheStream()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -355,7 +355,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J15_MaskIsPaintedOnThePictureClearedAndSavedAsPgm()
+		public void MaskIsPaintedOnThePictureClearedAndSavedAsPgm()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -411,7 +411,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J16_MessagesWindowListsRequestsRepliesAndErrors()
+		public void MessagesWindowListsRequestsRepliesAndErrors()
 		{
 			WithCamera(delegate(Stub stub, Window w)
 			{
@@ -439,7 +439,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J17_RequestsCarryTheConfiguredAuthorization()
+		public void RequestsCarryTheConfiguredAuthorization()
 		{
 			using (Stub stub = new Stub())
 			{
@@ -462,7 +462,7 @@ namespace motionConfigToy.Tests
 		}
 
 		[Fact]
-		public void J18_ExitClosesTheStreamAndEndsTheProgram()
+		public void ExitClosesTheStreamAndEndsTheProgram()
 		{
 			using (Stub stub = new Stub())
 			{

@@ -5,7 +5,7 @@ using Xunit;
 namespace motionConfigToy.Tests
 {
 	/// <summary>
-	/// J19: the knob turned by mouse and keys, within its range, on its step, one event a change.
+	/// The knob turned by mouse and keys, within its range, on its step, one event a change.
 	/// </summary>
 	public class KnobControlTests
 	{
